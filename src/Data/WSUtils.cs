@@ -13,8 +13,6 @@ using Models;
 using Utils;
 
 using Newtonsoft.Json;
-using Badge.Plugin;
-using Plugin.Badge;
 using VelreRex;
 
 namespace Data
@@ -141,17 +139,13 @@ namespace Data
 
                     if (contentResponse["Status"].Equals("1"))
                     {
-                        // Versions are compared by removing dots and parsing the rest as a float,
-                        // for example "1.2.10" becomes 1210 and "1.3.0" becomes 130, so 1.2.10 is
-                        // treated as newer. Components of different widths therefore compare
-                        // wrongly.
-                        var str_wv = contentResponse["VersionNumber"].Replace(".", "");
-                        var cur_ver = App._version.Replace(".", "");
-                        float version = float.Parse(str_wv);
+                        // Versions are compared component by component, so "1.2.10" is older
+                        // than "1.3.0".
+                        var version = new Version(contentResponse["VersionNumber"]);
                         // The app is blocked only when it is older and the server's RestrictedDate
                         // has already passed; before that date an older version is still allowed.
                         // The date is parsed with the current culture.
-                        if ((float.Parse(cur_ver) < version) && Convert.ToDateTime(contentResponse["RestrictedDate"]) < DateTime.Now)
+                        if ((new Version(App._version) < version) && Convert.ToDateTime(contentResponse["RestrictedDate"]) < DateTime.Now)
                         {
                             response.Code = (int)Vars.QueryReturnEnum.FAILED;
                             response.Message = "Customer App Version Error";

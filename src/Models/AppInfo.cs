@@ -1,6 +1,5 @@
 using System;
 
-using Plugin.Messaging;
 using SQLite;
 using Xamarin.Forms;
 using VelreRex;

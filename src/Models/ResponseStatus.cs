@@ -1,4 +1,3 @@
-using Plugin.Messaging;
 using SQLite;
 using Xamarin.Forms;
 

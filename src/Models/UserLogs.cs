@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Plugin.Messaging;
 using SQLite;
 using Xamarin.Forms;
 using VelreRex;

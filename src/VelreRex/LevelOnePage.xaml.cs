@@ -1,7 +1,6 @@
 using System;
 using Xamarin.Forms;
 using Models;
-using View;
 
 namespace VelreRex
 {
