@@ -241,25 +241,27 @@ namespace Host
         /// </summary>
         public void Do(string touch)
         {
-            var words = touch.Trim().Split(' ', 3);
+            var words = touch.Trim().Split(' ', 2);
+            var rest = words.Length > 1 ? words[1] : "";
+            var nameAndText = rest.Split(' ', 2);
             Run(() =>
             {
                 switch (words[0])
                 {
                     case "type":
-                        ((InputView)Find(words[1])).Text = words.Length > 2 ? words[2] : "";
+                        ((InputView)Find(nameAndText[0])).Text = nameAndText.Length > 1 ? nameAndText[1] : "";
                         break;
                     case "tap":
-                        Tap(Find(words[1]));
+                        Tap(Find(rest));
                         break;
                     case "item":
-                        ((ListView)Find(words[1])).NotifyRowTapped(int.Parse(words[2]), null);
+                        ((ListView)Find(nameAndText[0])).NotifyRowTapped(int.Parse(nameAndText[1]), null);
                         break;
                     case "menu":
-                        ((VelreRex.Menu)((MasterDetailPage)App.MainPage).Master).ListView.NotifyRowTapped(int.Parse(words[1]), null);
+                        ((VelreRex.Menu)((MasterDetailPage)App.MainPage).Master).ListView.NotifyRowTapped(int.Parse(rest), null);
                         break;
                     case "toolbar":
-                        ((IMenuItemController)CurrentPage.ToolbarItems[int.Parse(words[1])]).Activate();
+                        ((IMenuItemController)CurrentPage.ToolbarItems[int.Parse(rest)]).Activate();
                         break;
                     case "back":
                         Back();

@@ -15,7 +15,7 @@ namespace Plugin.Connectivity
 
         /// <summary>
         /// True when a network interface is up (loopback counts: the server stand-in is there),
-        /// unless set: a test sets it false to take the offline branches, null gives it back.
+        /// unless set: a test sets it false to take the offline branches.
         /// </summary>
         public bool IsConnected
         {
