@@ -67,6 +67,15 @@ namespace VelreRex.Tests
             return this;
         }
 
+        /// <summary>
+        /// Started, logged in as the first user and on past the welcome page.
+        /// </summary>
+        public AppOnPhone InTheShell()
+        {
+            Start().LogIn().Do("tap " + Resx.AppResources.btn_continue);
+            return this;
+        }
+
         public string Screen => Phone.Screen();
         public Page Page => Phone.CurrentPage;
         public string Alerts => string.Join("\n", Phone.Said.Where(line => line.StartsWith("alert: ")));

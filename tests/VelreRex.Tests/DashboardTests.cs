@@ -14,16 +14,10 @@ namespace VelreRex.Tests
 {
     public class DashboardTests
     {
-        static AppOnPhone InTheShell(AppOnPhone app)
-        {
-            app.Start().LogIn().Do("tap " + AppResources.btn_continue);
-            return app;
-        }
-
         [Fact]
         public void DashboardShowsTheUserTheGaugeAndDownloadedPicture()
         {
-            using var app = InTheShell(new AppOnPhone());
+            using var app = new AppOnPhone().InTheShell();
 
             Assert.Contains("label firstLastName: Dana Rivers", app.Screen);
             Assert.Contains("label currentRank: Bronze Candidate", app.Screen);
@@ -39,7 +33,7 @@ namespace VelreRex.Tests
         [Fact]
         public void DashboardEntriesOpenTheirPagesInTheDetail()
         {
-            using var app = InTheShell(new AppOnPhone());
+            using var app = new AppOnPhone().InTheShell();
             new UserContacts { ContactName = "Kim", MobileNumber = "555", Status = "New" }.Save();
             new UserContacts { ContactName = "Joe", MobileNumber = "556", Status = "Team" }.Save();
             var expected = new[] { typeof(AccountSummaryPage), typeof(BusinessSummaryPage), typeof(View.BRAREVEL.BPpage), typeof(BRAREVEL_EcosystemPage_Droid),
@@ -79,7 +73,7 @@ namespace VelreRex.Tests
         [Fact]
         public void EmptyFeedbackShowsTheServersError()
         {
-            using var app = InTheShell(new AppOnPhone());
+            using var app = new AppOnPhone().InTheShell();
 
             app.Do("item lvDashboard 9", "tap " + AppResources.btn_send);
 
@@ -90,7 +84,7 @@ namespace VelreRex.Tests
         [Fact]
         public void GaugeTapAfterRestartLoadsTheJourneyForTheLevels()
         {
-            using var app = InTheShell(new AppOnPhone());
+            using var app = new AppOnPhone().InTheShell();
             JourneyCacheData.Parent = new BRAREVELParent();
             app.Start();
 

@@ -11,16 +11,10 @@ namespace VelreRex.Tests
 {
     public class MenuTests
     {
-        static AppOnPhone InTheShell(AppOnPhone app)
-        {
-            app.Start().LogIn().Do("tap " + AppResources.btn_continue);
-            return app;
-        }
-
         [Fact]
         public void SendLogsPostsTheStoredLogsWhenTheServerAllows()
         {
-            using var app = InTheShell(new AppOnPhone());
+            using var app = new AppOnPhone().InTheShell();
 
             app.Do("menu 8");
 
@@ -35,7 +29,7 @@ namespace VelreRex.Tests
         [Fact]
         public void SendLogsRefusedByTheServerIsTold()
         {
-            using var app = InTheShell(new AppOnPhone(data => data["Users"][0]["CanSendLog"] = "false"));
+            using var app = new AppOnPhone(data => data["Users"][0]["CanSendLog"] = "false").InTheShell();
 
             app.Do("menu 8");
 
@@ -47,7 +41,7 @@ namespace VelreRex.Tests
         [Fact]
         public void MyTeamsShowsBothSidesWithTheJourneysCounts()
         {
-            using var app = InTheShell(new AppOnPhone(data => data["Users"][0]["Journey"]["LeftCount"] = "7"));
+            using var app = new AppOnPhone(data => data["Users"][0]["Journey"]["LeftCount"] = "7").InTheShell();
 
             app.Do("menu 2");
 
@@ -61,7 +55,7 @@ namespace VelreRex.Tests
         [Fact]
         public void FailedTeamAnswerLeadsToLoginPage()
         {
-            using var app = InTheShell(new AppOnPhone(data => data["Users"][0].AsObject().Remove("Left")));
+            using var app = new AppOnPhone(data => data["Users"][0].AsObject().Remove("Left")).InTheShell();
 
             app.Do("menu 2");
 
@@ -75,19 +69,19 @@ namespace VelreRex.Tests
         [InlineData("iOS", typeof(BRAREVEL_EcosystemPage), typeof(BRAREVELCoin_EcosystemPage))]
         public void MenuEntriesOpenTheirPages(string platform, System.Type ecosystem, System.Type coinEcosystem)
         {
-            using var app = InTheShell(new AppOnPhone(platform: platform));
+            using var app = new AppOnPhone(platform: platform).InTheShell();
             var menu = (Menu)((MainPage)app.Phone.App.MainPage).Master;
             Assert.Equal(new[] { typeof(Dashboard), typeof(Gamification), typeof(ManageMyTeams), typeof(ContactsMainPage), typeof(View.BRAREVEL.BPpage),
                 typeof(BRAREVEL_EcosystemPage), typeof(BRAREVELCoin_EcosystemPage), typeof(View.BRAREVELNewsPage), typeof(SendLogs), typeof(Logout) },
                 menu.ListView.ItemsSource.Cast<MenuPageItem>().Select(item => item.TargetType));
 
-            var opened = new[] { 3, 4, 5, 6, 0 }.Select(index =>
+            var opened = new[] { 1, 3, 4, 5, 6, 0 }.Select(index =>
             {
                 app.Do("menu " + index);
                 return app.Page.GetType();
             });
 
-            Assert.Equal(new[] { typeof(ContactsMainPage), typeof(View.BRAREVEL.BPpage), ecosystem, coinEcosystem, typeof(Dashboard) }, opened);
+            Assert.Equal(new[] { typeof(Gamification), typeof(ContactsMainPage), typeof(View.BRAREVEL.BPpage), ecosystem, coinEcosystem, typeof(Dashboard) }, opened);
             app.Do("menu 7");
             Assert.Contains("news app opened", Phone.Said);
             app.Do("menu 9");
