@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Host;
 using Xamarin.Forms;
@@ -44,7 +45,10 @@ namespace VelreRex.Tests
         [InlineData("module1_full.png", typeof(FullDescriptionPage), "Content/FullDescription_en.html")]
         public void DescriptionsOpenModallyWithTheirContentAndGoBack(string image, Type page, string content)
         {
+            var culture = CultureInfo.CurrentUICulture;
+            CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
             using var app = Showing(() => new TrainingProductsPage());
+            CultureInfo.CurrentUICulture = culture;
 
             app.Do("tap " + image);
 
