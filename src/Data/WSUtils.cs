@@ -200,6 +200,10 @@ namespace Data
                 response.Status = "Error";
                 return response;
             }
+            finally
+            {
+                client.Dispose();
+            }
         }
     }
 }

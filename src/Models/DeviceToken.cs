@@ -26,10 +26,10 @@ namespace Models
 				conn.Commit();
 				return this.ID;
 			}
-			int id = conn.Insert (this);
+			conn.Insert (this);
 			conn.Commit();
 
-			return id;
+			return this.ID;
 		}
 		/// <summary>
 		/// Removes every stored token row, and any database error is ignored.

@@ -40,9 +40,9 @@ namespace Models
             }
             else
             {
-                var res = db.Insert(this);
+                db.Insert(this);
                 db.Commit();
-                return res;
+                return this.ID;
             }
         }
 

@@ -33,8 +33,8 @@ namespace Models
         public string OriginalNumber { get; set; }
 
         /// <summary>
-        /// An ID of 0 means the row is not stored yet. After an insert, this returns the row count
-        /// from Insert, while SQLite-net writes the new key into ID.
+        /// An ID of 0 means the row is not stored yet. After an insert, this returns the new key,
+        /// which SQLite-net writes into ID.
         /// </summary>
         public int Save()
         {
@@ -47,9 +47,9 @@ namespace Models
             }
             else
             {
-                var res = db.Insert(this);
+                db.Insert(this);
                 db.Commit();
-                return res;
+                return this.ID;
             }
         }
 

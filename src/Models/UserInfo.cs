@@ -115,11 +115,9 @@ namespace Models
             {
                 // On the insert path the commit runs before the insert, not after it.
                 db.Commit();
-                var res = db.Insert(this);
-                // Insert returns a row count, not the new key, so this lookup uses that count as
-                // the id.
-                App.UserCache = this.GetUserInfo(res);
-                return res;
+                db.Insert(this);
+                App.UserCache = this.GetUserInfo(this.ID);
+                return this.ID;
             }
         }
 

@@ -56,9 +56,9 @@ namespace Models
             }
             else
             {
-                var res = db.Insert(this);
+                db.Insert(this);
                 db.Commit();
-                return res;
+                return this.ID;
             }
         }
 

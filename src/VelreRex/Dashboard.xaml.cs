@@ -53,13 +53,11 @@ namespace VelreRex
             }
             else if (!string.IsNullOrEmpty(UserProfilePic))
             {
-                // This UriImageSource is configured with caching but never assigned; the image
-                // comes from the plain string on the next line.
                 var source = new UriImageSource();
                 source.Uri = new Uri(UserProfilePic);
                 source.CacheValidity = App.CacheValidity;
                 source.CachingEnabled = true;
-                profile_pic.Source = m.ProfilePic;
+                profile_pic.Source = source;
             }
                 // Negative margins pull the gauge outward so it overlaps the surrounding layout
                 // around the profile picture.

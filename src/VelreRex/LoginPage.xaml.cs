@@ -153,6 +153,7 @@ namespace VelreRex
                 catch (Exception)
                 {
                     hud.Dismiss();
+                    await DisplayAlert(AppResources.err_title, AppResources.err_no_response, AppResources.msg_ok);
                 }
             }
             else

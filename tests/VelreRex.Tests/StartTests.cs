@@ -8,14 +8,25 @@ namespace VelreRex.Tests
 {
     public class StartTests
     {
-        [Fact]
-        public void NewAppOnEmptyDatabaseStartsOnLoginPageWithoutAlert()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void NewAppOnEmptyDatabaseStartsOnLoginPageWithoutAlert(bool userRowRemoved)
         {
-            using var app = new AppOnPhone().Start();
+            using var app = new AppOnPhone();
+            if (userRowRemoved)
+            {
+                // The next user row gets the key 2.
+                App.Database.Insert(new UserInfo());
+                App.Database.DeleteAll<UserInfo>();
+            }
+
+            app.Start();
 
             Assert.IsType<LoginPage>(app.Phone.App.MainPage);
             Assert.Contains("entry username", app.Screen);
             Assert.Equal("", app.Alerts);
+            Assert.Equal(userRowRemoved ? 2 : 1, UserInfo.GetUserInfo().ID);
         }
 
         [Fact]
