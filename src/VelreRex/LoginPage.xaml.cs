@@ -100,14 +100,14 @@ namespace VelreRex
                 {
 
                     var response = await WSRecruitment.Login(user_name, password.Text);
-                    // Code 0 and any unknown code show the server message; 1 is success; -1 means
-                    // the email still needs verifying.
-                    if (response.Code.Equals(0))
+                    // ERROR and any unknown code show the server message; FAILED means the email
+                    // still needs verifying.
+                    if (response.Code.Equals((int)Vars.QueryReturnEnum.ERROR))
                     {
                         hud.Dismiss();
                         await DisplayAlert(AppResources.err_title, response.Message, AppResources.msg_ok);
                     }
-                    else if (response.Code.Equals(1))
+                    else if (response.Code.Equals((int)Vars.QueryReturnEnum.SUCCESS))
                     {
 
                         // Language and gauge data are fetched before the HUD closes, so the first
@@ -129,7 +129,7 @@ namespace VelreRex
                             await GeneralUtils.SetMainPage(new View.WelcomeSlider());
                         }
                     }
-                    else if (response.Code.Equals(-1))
+                    else if (response.Code.Equals((int)Vars.QueryReturnEnum.FAILED))
                     {
 
 

@@ -63,12 +63,12 @@ namespace VelreRex
                         user_info.Save();
                         var tStatus = await SendLogs.SendEmail();
                         //Displaying Success or fail message 
-                        if (tStatus.Code.Equals(1))
+                        if (tStatus.Code.Equals((int)Vars.QueryReturnEnum.SUCCESS))
                         {
                             hud.Dismiss();
                             await DisplayAlert(AppResources.dialog_title_success, tStatus.Message, AppResources.msg_ok);
                         }
-                        else if (tStatus.Code.Equals(2))
+                        else if (tStatus.Code.Equals((int)Vars.QueryReturnEnum.SESSION_EXPIRE))
                         {
                             hud.Dismiss();
                         }
@@ -194,9 +194,9 @@ namespace VelreRex
                         myTeamJourney.LeftCount = MyBrarevelJourney.Parent.LeftCount;
                         myTeamJourney.RightCount = MyBrarevelJourney.Parent.RightCount;
 
-                        // Any code other than 1 is treated as an expired session: the login page
+                        // Any code other than SUCCESS is treated as an expired session: the login page
                         // opens with its invalid-session alert.
-                        if (myTeamJourney.Response.Code.Equals(1))
+                        if (myTeamJourney.Response.Code.Equals((int)Vars.QueryReturnEnum.SUCCESS))
                         {
                             hud.Dismiss();
                             // A new menu shell replaces the root, so the old navigation stack is

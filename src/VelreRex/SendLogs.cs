@@ -18,8 +18,8 @@ namespace VelreRex
         }
 
         /// <summary>
-        /// Posts every stored log row. Code 1: sent; 2: the session expired; else failed. The
-        /// Message says which.
+        /// Posts every stored log row. Code SUCCESS: sent; SESSION_EXPIRE: the session expired;
+        /// else failed. The Message says which.
         /// </summary>
         public static Task<ResponseStatus> SendEmail()
         {
