@@ -34,25 +34,25 @@ namespace Data
             client.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", GeneralUtils.GetAppKey());
             // The path ends in a slash and uses a literal id, so the request depends only on
             // App.server_uri being set.
-            var res = new Uri(string.Format("{0}/contacts/{1}/", App.server_uri, "asdadasd"));
+            var uri = new Uri(string.Format("{0}/contacts/{1}/", App.server_uri, "asdadasd"));
             var response = new ResponseStatus();
-            response.Url = res.ToString();
+            response.Url = uri.ToString();
             try
             {
 
                 // HttpClient reports a timeout as TaskCanceledException, which the first catch
                 // maps to the no-internet message.
-                var response1 = await client.GetAsync(res);
+                var httpResponse = await client.GetAsync(uri);
 
-                if (response1.IsSuccessStatusCode)
+                if (httpResponse.IsSuccessStatusCode)
                 {
                     response.Code = (int)Vars.QueryReturnEnum.SUCCESS;
                     response.Status = "OK";
                     response.Message = "";
                 }
-                else if ( response1.StatusCode == HttpStatusCode.NotFound || 
-                    response1.StatusCode == HttpStatusCode.InternalServerError ||
-                    response1.StatusCode == HttpStatusCode.ServiceUnavailable
+                else if ( httpResponse.StatusCode == HttpStatusCode.NotFound || 
+                    httpResponse.StatusCode == HttpStatusCode.InternalServerError ||
+                    httpResponse.StatusCode == HttpStatusCode.ServiceUnavailable
                     )
                 {
                     response.Code = (int)Vars.QueryReturnEnum.ERROR;
@@ -96,11 +96,9 @@ namespace Data
         /// </summary>
         public static async Task<ResponseStatus> CustomerAppVersionStatus()
         {
-            UserInfo res;
-
             // May create and save a default user row when none exists, so this call can write to
             // the database.
-            res = UserInfo.GetUserInfo();
+            UserInfo userInfo = UserInfo.GetUserInfo();
 
             var client = new HttpClient(new NativeMessageHandler());
             client.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", GeneralUtils.GetAppKey());
@@ -112,25 +110,25 @@ namespace Data
 
                 var payload = new Dictionary<string, string>
                 {
-                     { "DeviceTypeId", res.DeviceTypeId.ToString() }
+                     { "DeviceTypeId", userInfo.DeviceTypeId.ToString() }
                 };
 
                 HttpContent contentPost = new StringContent(JsonConvert.SerializeObject(payload), Encoding.UTF8, "application/json");
 
-                var response1 = await client.PostAsync(uri, contentPost);
+                var httpResponse = await client.PostAsync(uri, contentPost);
 
                 // The UserLogs constructor also reads UserInfo. The same log object is saved again
                 // below with the body, which updates the row because Save switches to Update once
                 // ID is set.
                 UserLogs userLogs = new UserLogs();
-                userLogs.LogData = response1.ToString();
+                userLogs.LogData = httpResponse.ToString();
                 userLogs.LogType = "Web Service Response";
                 userLogs.LogEvent = "Customer App Version Status";
                 userLogs.Save();
 
-                if (response1.IsSuccessStatusCode)
+                if (httpResponse.IsSuccessStatusCode)
                 {
-                    var content = await response1.Content.ReadAsStringAsync();
+                    var content = await httpResponse.Content.ReadAsStringAsync();
                     // The body is expected to be a flat JSON object of string values. A missing
                     // key throws KeyNotFoundException and ends up in the generic catch.
                     var contentResponse = JsonConvert.DeserializeObject<Dictionary<string, string>>(content);

@@ -57,9 +57,9 @@ namespace Models
         }
 
         /// <summary>
-        /// Despite its name, this returns all log rows in insertion order.
+        /// Returns all log rows in insertion order.
         /// </summary>
-        public static IEnumerable<UserLogs> GetAllUserContacts()
+        public static IEnumerable<UserLogs> GetAllUserLogs()
         {
             var db = App.Database;
             var sql = string.Format("SELECT * FROM [UserLogs] ORDER BY [ID]");

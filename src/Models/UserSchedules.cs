@@ -23,7 +23,7 @@ namespace Models
         /// Returns the first schedule row. If the table is empty, First throws, and a row stamped
         /// with the current time and FirstSync 0 is created and saved instead.
         /// </summary>
-        public static UserSchedules GetContactSycnedFirst()
+        public static UserSchedules GetContactSyncedFirst()
         {
             SQLiteConnection db = App.Database;
             try

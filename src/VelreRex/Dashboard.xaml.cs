@@ -43,13 +43,13 @@ namespace VelreRex
             lblTitle.Text = AppResources.lbl_home;
 
 
-            var m = UserInfo.GetUserInfo();
-            UserProfilePic = m.ProfilePic;
+            var userInfo = UserInfo.GetUserInfo();
+            UserProfilePic = userInfo.ProfilePic;
             // Android assigns the picture unconditionally, even when it is empty; other platforms
             // only set it when a URL is present.
             if (Device.RuntimePlatform == "Android")
             {
-                profile_pic.Source = m.ProfilePic;
+                profile_pic.Source = userInfo.ProfilePic;
             }
             else if (!string.IsNullOrEmpty(UserProfilePic))
             {
@@ -77,10 +77,10 @@ namespace VelreRex
             // The gauge is given its data and the circular gauge control before Proceed, and the
             // rank label reads from the same data afterwards.
             LEOSFGuage gauge = new LEOSFGuage();
-            gauge.Data = InitData1();
+            gauge.Data = InitData();
             gauge.circulargauge = circularGauge;
             gauge.Proceed();
-            firstLastName.Text = m.FirstName + " " + m.LastName;
+            firstLastName.Text = userInfo.FirstName + " " + userInfo.LastName;
             currentRank.Text = gauge.Data.CurrentRank;
 
             FillData();
@@ -175,7 +175,7 @@ namespace VelreRex
             
             if (index.Equals(9))
             {
-                Feedbck(); // redirect to Feedback
+                Feedback(); // redirect to Feedback
                 return;
             }
         }
@@ -271,7 +271,7 @@ namespace VelreRex
             return str.Replace(" ", Environment.NewLine);
         }
 
-        private void Feedbck()
+        private void Feedback()
         {
             var rootPage = (MainPage)Application.Current.MainPage;
 
@@ -315,7 +315,7 @@ namespace VelreRex
             }
         }
 
-        public GaugeData InitData1()
+        public GaugeData InitData()
         {
             return GaugeData.GetGaugeData();
         }

@@ -187,12 +187,12 @@ namespace VelreRex
 
                     try
                     {
-                        var MyBrarevelJourney = await WSGaming.GetBrarevelJourney(String.Empty);
+                        var myBrarevelJourney = await WSGaming.GetBrarevelJourney(String.Empty);
                         MyTeamJourney myTeamJourney = await WSGaming.GetMyTeamJourney();
                         // The left and right counts come from the journey call and are copied onto
                         // the team data before the team page receives it.
-                        myTeamJourney.LeftCount = MyBrarevelJourney.Parent.LeftCount;
-                        myTeamJourney.RightCount = MyBrarevelJourney.Parent.RightCount;
+                        myTeamJourney.LeftCount = myBrarevelJourney.Parent.LeftCount;
+                        myTeamJourney.RightCount = myBrarevelJourney.Parent.RightCount;
 
                         // Any code other than SUCCESS is treated as an expired session: the login page
                         // opens with its invalid-session alert.

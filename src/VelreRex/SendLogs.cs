@@ -23,7 +23,7 @@ namespace VelreRex
         /// </summary>
         public static Task<ResponseStatus> SendEmail()
         {
-            return WSRecruitment.SendLogs(UserLogs.GetAllUserContacts());
+            return WSRecruitment.SendLogs(UserLogs.GetAllUserLogs());
         }
     }
 }
