@@ -185,7 +185,7 @@ namespace VelreRex
             // Every menu target replaces the Detail of the root page with a fresh NavigationPage,
             // so this assumes the application's MainPage is a MainPage.
             var rootPage = (MainPage)Application.Current.MainPage;
-            Page page = new NavigationPage(new VelreRex.View.BRAREVEL.BPpage());
+            Page page = new NavigationPage(new BPpage());
             rootPage.Detail = page;
         }
 
@@ -250,8 +250,8 @@ namespace VelreRex
         {
             // Contact counts are requested before the contacts page opens so it starts with
             // current totals.
-            global::Models.UserContacts.GetUserContactsCount();
-            global::Models.UserContacts.GetContactsCountByStatus("New");
+            UserContacts.GetUserContactsCount();
+            UserContacts.GetContactsCountByStatus("New");
 
             var rootPage = (MainPage)Application.Current.MainPage;
             Page page = new NavigationPage(new ContactsMainPage("New"));
@@ -260,7 +260,7 @@ namespace VelreRex
 
         private async void Gamification(object sender, EventArgs e)
         {
-            await base.Navigation.PushAsync(new Gamification(true));
+            await Navigation.PushAsync(new Gamification(true));
         }
 
         private void RedirectTo(object sender, EventArgs e)
@@ -292,7 +292,7 @@ namespace VelreRex
         {
             var rootPage = (MainPage)Application.Current.MainPage;
 
-            Page page = new NavigationPage(new VelreRex.View.BRAREVEL.LEOTVPage());
+            Page page = new NavigationPage(new LEOTVPage());
             rootPage.Detail = page;
         }
 

@@ -144,8 +144,7 @@ namespace VelreRex
                 {
                     // Opens news through a platform service rather than a page; only the menu is
                     // closed.
-                    var PledgeAppBrarevelNews = DependencyService.Get<VelreRex.Interfaces.IOpenBrarevelNewsApp>();
-                    PledgeAppBrarevelNews.OpenVelreRex();
+                    DependencyService.Get<IOpenBrarevelNewsApp>().OpenVelreRex();
 
                     IsPresented = false;
                 }

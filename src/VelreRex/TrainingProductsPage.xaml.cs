@@ -12,7 +12,7 @@ namespace VelreRex
 
             // Links are fetched before InitializeComponent because the module images are bound
             // right after it.
-            Dictionary<string, string> trainingProdLinks = new Dictionary<string, string>();
+            Dictionary<string, string> trainingProdLinks;
             if (Device.OS == TargetPlatform.Android)
             {
                 trainingProdLinks = Utils.GeneralUtils.GetTrainingProductLinks();
